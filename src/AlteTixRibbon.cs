@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Microsoft.Office.Tools.Ribbon;
 using TalneTor.Entity;
 using TalneTor.Enums;
-using TalneTor.EventsArgs;
 using TalneTor.Forms;
 using TalneTor.Service;
 using TalneTor.Tools;
@@ -31,6 +30,23 @@ namespace TalneTor
         internal RibbonGroup grpFunc;
         internal RibbonGroup grpViews;
         internal RibbonGroup grpSubset;
+        internal RibbonButton btnLogin;
+        internal RibbonButton btnRefresh;
+        internal RibbonButton btnWrite;
+        internal RibbonButton btnOpenCube;
+        internal RibbonButton btnZoomIn;
+        internal RibbonButton btnZoomOut;
+        internal RibbonMenu mnuZoomin;
+        internal RibbonButton btnZoomInOne;
+        internal RibbonButton btnZoomInAll;
+        internal RibbonMenu mnuZoomout;
+        internal RibbonButton btnZoomoutOne;
+        internal RibbonButton btnZoomoutAll;
+        internal RibbonButton btnSelectPage;
+        internal RibbonButton btnRefreshData;
+        internal RibbonButton btnProvitTable;
+        internal RibbonButton btnPasteSubset;
+        internal RibbonButton btnPasteElement;
 
         public AlteTixRibbon()
             : base(Globals.Factory.GetRibbonFactory())

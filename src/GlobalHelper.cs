@@ -23,6 +23,11 @@ namespace TalneTor
         /// </summary>
         public static Mapper Mapper = null;
 
+        /// <summary>
+        /// Excel应用程序对象
+        /// </summary>
+        public static Microsoft.Office.Interop.Excel.Application ExcelApp = null;
+
 
         /// <summary>
         /// The static constructor runs once, before the first access to GlobalHelper. This is where

@@ -6,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using TX.Framework.WindowUI.Controls;
-using TX.Framework.WindowUI.Forms;
 
 namespace TalneTor.Forms
 {

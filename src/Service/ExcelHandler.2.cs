@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using BorderStyle = Microsoft.Office.Interop.Excel.BorderStyle;
 using Range = Microsoft.Office.Interop.Excel.Range;
 
 namespace TalneTor.Service

@@ -6,12 +6,10 @@ using System.Linq;
 using System.Windows.Forms;
 using Newtonsoft.Json;
 using TalneTor.Entity;
-using TX.Framework.WindowUI.Forms;
 using ExcelDna.Integration;
 using TalneTor;
 using AutoMapper;
 using TalneTor.Enums;
-using TalneTor.Util;
 
 namespace TalneTor.Service
 {

@@ -4,13 +4,11 @@ using Newtonsoft.Json.Linq;
 using TalneTor;
 using TalneTor.Entity;
 using TalneTor.Helper;
-using TalneTor.View.LoginHandler;
 using System;
 using System.Collections.Generic;
 using System.Dynamic;
 using System.Net.Http;
 using System.Threading.Tasks;
-using System.Windows.Forms;
 
 namespace TalneTor.Service
 {
@@ -53,6 +51,15 @@ namespace TalneTor.Service
 				xlsPage.EntireColumn.AutoFit();
 				fillColumn++;
 			}
+		}
+
+		/// <summary>
+		/// 在表格位置上方写入页轴维度的标题
+		/// </summary>
+		private Task getPageCaption(List<FactTableDimension> pages, Worksheet xlsSheet)
+		{
+			fillPages(xlsSheet, GlobalHelper.TableInfo.Coordinate, pages);
+			return Task.CompletedTask;
 		}
 
 		/// <summary>

@@ -3,8 +3,6 @@ using Microsoft.Office.Interop.Excel;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using TalneTor.Entity;
-using TalneTor.util.JsonUtil;
-using TalneTor.UtilWindow;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,6 +13,18 @@ namespace TalneTor.Service
 {
     public partial class ExcelHandler
     {
+        /// <summary>
+        /// 把表或视图粘贴到当前工作表
+        /// </summary>
+        /// <param name="tvi">表视图信息</param>
+        /// <param name="selPagess">选中的页轴成员列表</param>
+        /// <param name="hideToTop">是否将隐藏的数据移到最前面</param>
+        /// <param name="clearAllFormatAndDatas">是否清除当前表上的所有样式和数据</param>
+        public async Task PasteTableOrView(TableViewInfo tvi, List<FactTableDimension> selPagess, bool hideToTop, bool clearAllFormatAndDatas)
+        {
+            await init(tvi, selPagess, clearAllFormatAndDatas);
+        }
+
         /// <summary>
         /// 
         /// </summary>

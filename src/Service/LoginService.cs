@@ -2,7 +2,6 @@ using System;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using TalneTor.Entity;
-using TalneTor.View;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using Newtonsoft.Json;

@@ -5,14 +5,14 @@ using System.Collections.Generic;
 
 namespace TalneTor.Tools
 {
-    public class HttpJsonTool
+    public static class HttpJsonTool
     {
         /// <summary>
         /// Parses result.data as a JSON object and deserializes the named property as a list. Data
         /// that is not an object fails the cast, and a missing property gives null, which then
         /// throws on ToString.
         /// </summary>
-        public static List<T> GetListFromHttpResult<T>(HttpResult result, string itemsName = "items")
+        public static List<T> GetListFromHttpResult<T>(this HttpResult result, string itemsName = "items")
         {
             var jsonObj = (JObject)JsonConvert.DeserializeObject(result.data.ToString());
             var items = jsonObj[itemsName];
@@ -23,7 +23,7 @@ namespace TalneTor.Tools
         /// <summary>
         /// Same as GetListFromHttpResult but deserializes the named property as a single item.
         /// </summary>
-        public static T GetItemFromHttpResult<T>(HttpResult result, string itemName = "item")
+        public static T GetItemFromHttpResult<T>(this HttpResult result, string itemName = "item")
         {
             var jsonObj = (JObject)JsonConvert.DeserializeObject(result.data.ToString());
             var item = jsonObj[itemName];

@@ -2,13 +2,13 @@ using System;
 
 namespace TalneTor.Tools
 {
-    public class StringHelper
+    public static class StringHelper
     {
         /// <summary>
         /// Counts only ASCII spaces at the start; tabs and other whitespace stop the count. Null or
         /// empty gives 0.
         /// </summary>
-        public static int GetLeftSpaceCount(string str)
+        public static int GetLeftSpaceCount(this string str)
         {
             if (string.IsNullOrEmpty(str))
             {
