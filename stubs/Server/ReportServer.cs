@@ -46,7 +46,7 @@ namespace TalneTor.Stubs
 
         /// <summary>data.json beside the server's assembly, whatever the working directory.</summary>
         public static string DefaultDataFile =>
-            Path.Combine(Path.GetDirectoryName(typeof(ReportServer).Assembly.Location), "data.json");
+            Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.json");
 
         /// <summary>Loads the data file; writes later stay in memory.</summary>
         public ReportServer(string dataFile)
