@@ -80,8 +80,8 @@ namespace TalneTor.Tests
                 Set(frm, "tbxPassword", password);
                 Set(frm, "tbxHost", "127.0.0.1");
                 Set(frm, "tbxPort", Port.ToString());
-                Find<Button>(frm, "btnLogin").PerformClick();
             });
+            Press(frm, "btnLogin");
             return Message();
         }
 
@@ -144,15 +144,21 @@ namespace TalneTor.Tests
         {
             Form box = Dialog("MessageBoxForm");
             string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
-            On(box, () => box.Controls.OfType<Button>().First(b => b.Text == button).PerformClick());
+            box.BeginInvoke(new Action(() => box.Controls.OfType<Button>().First(b => b.Text == button).PerformClick()));
             Until(() => !box.Visible);
             return text;
         }
 
-        /// <summary>Runs on the thread of the form.</summary>
+        /// <summary>Runs on the thread of the form and waits for it.</summary>
         public void On(Form form, Action action)
         {
             form.Invoke(action);
+        }
+
+        /// <summary>Clicks a button of the form without waiting: the click may open a modal dialog.</summary>
+        public void Press(Form form, string button)
+        {
+            form.BeginInvoke(new Action(() => Find<Button>(form, button).PerformClick()));
         }
 
         public static T Find<T>(Form form, string name) where T : Control

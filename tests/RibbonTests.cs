@@ -35,11 +35,8 @@ namespace TalneTor.Tests
             Assert.Equal("用户名或密码错误", addIn.Login("wrong"));
             Assert.True(addIn.IsOpen("FrmLogin"));
             Form frm = addIn.Dialog("FrmLogin");
-            addIn.On(frm, () =>
-            {
-                AddIn.Set(frm, "tbxPassword", "admin123");
-                AddIn.Find<Button>(frm, "btnLogin").PerformClick();
-            });
+            addIn.On(frm, () => AddIn.Set(frm, "tbxPassword", "admin123"));
+            addIn.Press(frm, "btnLogin");
             Assert.Equal("登录成功", addIn.Message());
             Assert.Equal("admin", GlobalHelper.LoginUser.UserName);
             Assert.Contains("password = admin123", File.ReadAllText("setup.ini"));
