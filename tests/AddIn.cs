@@ -23,7 +23,7 @@ namespace TalneTor.Tests
     public sealed class AddIn : IDisposable
     {
         public readonly int Port;
-        public readonly ReportServer Server;
+        public ReportServer Server;
         public Loader Excel;
         private Control invoker;
         private Exception failure;
@@ -121,7 +121,7 @@ namespace TalneTor.Tests
                     throw new Exception("UI thread failed", ex);
                 }
                 if (done) return;
-                Assert.True(DateTime.Now < end, "timed out");
+                Assert.True(DateTime.Now < end, "timed out; open: " + string.Join(", ", OpenForms().Select(f => f.GetType().Name + " " + f.Text)));
                 Thread.Sleep(50);
             }
         }
@@ -159,6 +159,35 @@ namespace TalneTor.Tests
         public void Press(Form form, string button)
         {
             form.BeginInvoke(new Action(() => Find<Button>(form, button).PerformClick()));
+        }
+
+        /// <summary>W2 as the user does it: types =PF_Login(...) and waits until the functions are logged in.</summary>
+        public void FunctionsLogin()
+        {
+            FieldInfo loginUser = typeof(Functions).GetField("loginUser", BindingFlags.NonPublic | BindingFlags.Static);
+            loginUser.SetValue(null, null);
+            Excel.Type("Z1", "=PF_Login(\"admin\",\"admin123\",\"127.0.0.1\",\"" + Port + "\")");
+            Until(() => loginUser.GetValue(null) != null);
+        }
+
+        /// <summary>A new server with the data file's content, on the same port; the add-in must log in again.</summary>
+        public void RestartServer()
+        {
+            Server.Stop();
+            Server = new ReportServer(ReportServer.DefaultDataFile);
+            Server.Start(Port);
+            GlobalHelper.LoginUser = null;
+        }
+
+        /// <summary>The first node, depth first, with this text.</summary>
+        public static TreeNode Node(TreeNodeCollection nodes, string text)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                TreeNode found = node.Text == text ? node : Node(node.Nodes, text);
+                if (found != null) return found;
+            }
+            return null;
         }
 
         public static T Find<T>(Form form, string name) where T : Control

@@ -19,16 +19,18 @@ namespace TalneTor.Tests
             this.addIn = addIn;
         }
 
-        /// <summary>R4 as the user does it: 打开报表, the group "Sales Views", its first report, 确定.</summary>
-        internal static void OpenView(AddIn addIn)
+        /// <summary>R4 as the user does it: 打开报表, the group "Sales Views" (or "Reports" for the
+        /// table "Sales"), its first report, 确定.</summary>
+        internal static void OpenView(AddIn addIn, bool table = false)
         {
+            GlobalHelper.TableInfo = null;
             addIn.Click("打开报表");
             Form frm = addIn.Dialog("FrmSelectCube");
             TreeView groups = AddIn.Find<TreeView>(frm, "tvwGroups");
             addIn.Until(() => groups.Nodes.Count > 0);
             addIn.On(frm, () =>
             {
-                TreeNode node = groups.Nodes[0].Nodes[0];
+                TreeNode node = table ? groups.Nodes[0] : groups.Nodes[0].Nodes[0];
                 AddIn.Raise(groups, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0));
             });
             addIn.Press(frm, "btnOK");
