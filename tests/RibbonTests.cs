@@ -40,6 +40,16 @@ namespace TalneTor.Tests
             Assert.Equal("登录成功", addIn.Message());
             Assert.Equal("admin", GlobalHelper.LoginUser.UserName);
             Assert.Contains("password = admin123", File.ReadAllText("setup.ini"));
+
+            // The next login starts from the saved details; a port where no server listens fails.
+            addIn.Click("系统登录");
+            frm = addIn.Dialog("FrmLogin");
+            Assert.Equal(new[] { "admin", "admin123", "127.0.0.1", addIn.Port.ToString() },
+                new[] { "tbxUserName", "tbxPassword", "tbxHost", "tbxPort" }.Select(n => AddIn.Find<TextBox>(frm, n).Text));
+            addIn.On(frm, () => AddIn.Set(frm, "tbxPort", "1"));
+            addIn.Press(frm, "btnLogin");
+            Assert.Equal("服务器地址错误或网络错误", addIn.Message());
+            addIn.Press(frm, "btnCancel");
         }
 
         [Fact]
