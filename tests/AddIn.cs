@@ -161,13 +161,20 @@ namespace TalneTor.Tests
             form.BeginInvoke(new Action(() => Find<Button>(form, button).PerformClick()));
         }
 
+        private static readonly FieldInfo functionsLoginUser = typeof(Functions).GetField("loginUser", BindingFlags.NonPublic | BindingFlags.Static);
+
+        /// <summary>The worksheet functions forget their PF_Login.</summary>
+        public void FunctionsLogout()
+        {
+            functionsLoginUser.SetValue(null, null);
+        }
+
         /// <summary>W2 as the user does it: types =PF_Login(...) and waits until the functions are logged in.</summary>
         public void FunctionsLogin()
         {
-            FieldInfo loginUser = typeof(Functions).GetField("loginUser", BindingFlags.NonPublic | BindingFlags.Static);
-            loginUser.SetValue(null, null);
+            FunctionsLogout();
             Excel.Type("Z1", "=PF_Login(\"admin\",\"admin123\",\"127.0.0.1\",\"" + Port + "\")");
-            Until(() => loginUser.GetValue(null) != null);
+            Until(() => functionsLoginUser.GetValue(null) != null);
         }
 
         /// <summary>A new server with the data file's content, on the same port; the add-in must log in again.</summary>
@@ -210,6 +217,12 @@ namespace TalneTor.Tests
         {
             try { return System.Windows.Forms.Application.OpenForms.Cast<Form>().ToArray(); }
             catch (InvalidOperationException) { return new Form[0]; }
+        }
+
+        /// <summary>Selects cells of the active sheet, as the user's mouse does.</summary>
+        public void Select(string address)
+        {
+            Do(() => Sheet.get_Range(address).Select());
         }
 
         public string Text(string address) => (string)Sheet.get_Range(address).Text;

@@ -18,11 +18,6 @@ namespace TalneTor.Tests
             this.addIn = addIn;
         }
 
-        private void select(string address)
-        {
-            addIn.Do(() => addIn.Sheet.get_Range(address).Select());
-        }
-
         private static FlowLayoutPanel panel(Form frm, string name) => AddIn.Find<FlowLayoutPanel>(frm, name);
 
         private static Control dimension(Form frm, string name) =>
@@ -88,7 +83,7 @@ namespace TalneTor.Tests
         {
             addIn.Reset(loggedIn: true);
             addIn.FunctionsLogin();
-            select("A1:A3");
+            addIn.Select("A1:A3");
             addIn.Click("粘贴子集");
             Form frm = addIn.Dialog("FrmPasteSubset");
             TreeView preview = AddIn.Find<TreeView>(frm, "tvwPreview");
@@ -131,7 +126,7 @@ namespace TalneTor.Tests
         public void R10_R11_paste_elements_along_the_row_and_double_click_to_replace_one()
         {
             addIn.Reset(loggedIn: true);
-            select("C3");
+            addIn.Select("C3");
             addIn.Click("粘贴元素");
             Form frm = addIn.Dialog("FrmPasteElements");
             addIn.Press(frm, "btnPaste");

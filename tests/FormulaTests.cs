@@ -1,4 +1,3 @@
-using System.Reflection;
 using Xunit;
 
 namespace TalneTor.Tests
@@ -20,7 +19,7 @@ namespace TalneTor.Tests
         public void W2_W4_PF_reads_a_value_once_PF_Login_has_logged_the_functions_in()
         {
             addIn.Reset(loggedIn: true);
-            typeof(Functions).GetField("loginUser", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            addIn.FunctionsLogout();
             addIn.Excel.Type("A1", "=PF(\"Sales\",\"East\",\"Phone\",\"2026\",\"Revenue\")");
             Assert.Equal("用户未登录", addIn.Text("A1"));
             addIn.FunctionsLogin();
@@ -34,7 +33,7 @@ namespace TalneTor.Tests
         public void W3_PF_Subset_numbers_the_elements_in_the_chosen_order()
         {
             addIn.Reset(loggedIn: true);
-            typeof(Functions).GetField("loginUser", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            addIn.FunctionsLogout();
             addIn.Excel.Type("A1", "=PF_Subset(1,\"elementValue\",\"asc\",\"\",3)");
             Assert.Equal("用户未登录", addIn.Text("A1"));
             addIn.FunctionsLogin();

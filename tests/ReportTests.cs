@@ -37,11 +37,6 @@ namespace TalneTor.Tests
             addIn.Until(() => GlobalHelper.TableInfo?.Pages != null);
         }
 
-        private void select(string address)
-        {
-            addIn.Do(() => addIn.Sheet.get_Range(address).Select());
-        }
-
         [Fact]
         public void R4_open_lays_the_view_out_with_child_rows_and_columns_hidden()
         {
@@ -81,7 +76,7 @@ namespace TalneTor.Tests
         {
             addIn.Reset(loggedIn: true);
             OpenView(addIn);
-            select("A5");
+            addIn.Select("A5");
             addIn.Click("展开", "一级");
             addIn.Until(() => !addIn.RowHidden(6));
             Assert.Equal(new[] { false, false, true, true, false, true, true }, Enumerable.Range(5, 7).Select(addIn.RowHidden));
@@ -93,7 +88,7 @@ namespace TalneTor.Tests
             Assert.Equal(new[] { false, true, true, true, true, true, true }, Enumerable.Range(5, 7).Select(addIn.RowHidden));
 
             // A Product header spans its Measure block of two columns.
-            select("B3");
+            addIn.Select("B3");
             addIn.Click("展开", "一级");
             addIn.Until(() => !addIn.ColumnHidden(4));
             Assert.All(Enumerable.Range(2, 6), c => Assert.False(addIn.ColumnHidden(c)));
@@ -106,10 +101,10 @@ namespace TalneTor.Tests
             addIn.Click("展开", "一级");
             Assert.Equal("请获取区刷新表格", addIn.Message());
             OpenView(addIn);
-            select("H20");
+            addIn.Select("H20");
             addIn.Click("展开", "一级");
             Assert.Equal("当前选中的单元格值为空，请选择正确的单元格", addIn.Message());
-            select("B5");
+            addIn.Select("B5");
             addIn.Click("展开", "一级");
             Assert.Equal("请选择正确的单元格", addIn.Message());
         }
