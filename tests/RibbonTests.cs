@@ -39,7 +39,8 @@ namespace TalneTor.Tests
             addIn.Press(frm, "btnLogin");
             Assert.Equal("登录成功", addIn.Message());
             Assert.Equal("admin", GlobalHelper.LoginUser.UserName);
-            Assert.Contains("password = admin123", File.ReadAllText("setup.ini"));
+            Assert.Contains("user-name = admin", File.ReadAllText("setup.ini"));
+            Assert.DoesNotContain("admin123", File.ReadAllText("setup.ini"));
 
             // The next login starts from the saved details; a port where no server listens fails.
             addIn.Click("系统登录");

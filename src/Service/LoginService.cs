@@ -10,6 +10,8 @@ using FlurlHttpException = Flurl.Http.FlurlHttpException;
 using IniParser;
 using IniParser.Model;
 using System.IO;
+using System.Security.Cryptography;
+using System.Text;
 
 namespace TalneTor.Service
 {
@@ -67,7 +69,8 @@ namespace TalneTor.Service
 
             //写入用户信息
             iniData["login"]["user-name"] = user.UserName;
-            iniData["login"]["password"] = user.Password;
+            //密码按当前Windows用户加密后保存
+            iniData["login"]["password"] = Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(user.Password), null, DataProtectionScope.CurrentUser));
             iniData["login"]["host"] = user.Host;
             iniData["login"]["port"] = user.port.ToString ();
 
@@ -90,7 +93,15 @@ namespace TalneTor.Service
                 {
                     User user = new User();
                     user.UserName = parsedData["login"]["user-name"];
-                    user.Password = parsedData["login"]["password"];
+                    try
+                    {
+                        user.Password = Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(parsedData["login"]["password"]), null, DataProtectionScope.CurrentUser));
+                    }
+                    catch (Exception)
+                    {
+                        //无法解密（如旧版本保存的明文密码）时需重新输入密码
+                        user.Password = "";
+                    }
                     user.Host = parsedData["login"]["host"];
                     user.port = Convert.ToInt32(parsedData["login"]["port"]);
                     return user;
