@@ -327,6 +327,8 @@ namespace TalneTor
                         // data.
                         wpsOfficeKey.SetValue(subMsKeyName, subMsKeyName, RegistryValueKind.String);
                     }
+                    msOfficeKey.Close();
+                    wpsOfficeKey.Close();
                 }
             }
             catch (Exception)
@@ -380,8 +382,15 @@ namespace TalneTor
             FrmSelectCube frmSelectCube = new FrmSelectCube();
             if (frmSelectCube.ShowDialog() == DialogResult.OK)
             {
-                // Opening starts with an empty page selection.
-                await excelHandler.PasteTableOrView(frmSelectCube.SelectedTableViewInfo, new List<FactTableDimension>(), true, true);
+                try
+                {
+                    // Opening starts with an empty page selection.
+                    await excelHandler.PasteTableOrView(frmSelectCube.SelectedTableViewInfo, new List<FactTableDimension>(), true, true);
+                }
+                catch (AlteTixException ex)
+                {
+                    MessageBox.Show(ex.Message);
+                }
             }
         }
 
@@ -412,21 +421,35 @@ namespace TalneTor
                 MessageBox.Show("请先刷新数据");
                 return;
             }
-            //获取数据
-            await excelHandler.GetPasteTableOrView();
-
-            FrmPagesSelect frmPagesSelect = new FrmPagesSelect();
-            if (frmPagesSelect.ShowDialog() == DialogResult.OK)
+            try
             {
-                // This reuses the current view with the chosen pages. The last flag differs from
-                // the open-report call.
-                await excelHandler.PasteTableOrView(GlobalHelper.TableInfo.TableViewInfo, frmPagesSelect.Pages, true, false);
+                //获取数据
+                await excelHandler.GetPasteTableOrView();
+
+                FrmPagesSelect frmPagesSelect = new FrmPagesSelect();
+                if (frmPagesSelect.ShowDialog() == DialogResult.OK)
+                {
+                    // This reuses the current view with the chosen pages. The last flag differs from
+                    // the open-report call.
+                    await excelHandler.PasteTableOrView(GlobalHelper.TableInfo.TableViewInfo, frmPagesSelect.Pages, true, false);
+                }
+            }
+            catch (AlteTixException ex)
+            {
+                MessageBox.Show(ex.Message);
             }
         }
 
         private async void btnRefreshData_Click(object sender, RibbonControlEventArgs e)
         {
-            await excelHandler.RefreshDatas();
+            try
+            {
+                await excelHandler.RefreshDatas();
+            }
+            catch (AlteTixException ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
 
         private void btnProvitTable_Click(object sender, RibbonControlEventArgs e)

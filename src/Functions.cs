@@ -55,13 +55,21 @@ namespace TalneTor
         [ExcelFunction(Description = "AlteTix登录")]
         public static async void PF_Login(string userName, string password, string host, string portStr)
         {
-            // Convert.ToInt32 throws on non-numeric text and returns 0 for null.
-            int port = Convert.ToInt32(portStr);
-            // The parameter names hide the static fields, so the class prefix is needed to assign
-            // them.
-            Functions.host = host;
-            Functions.port = port;
-            loginUser = await loginService.LoginAsync(userName, password, host, port);
+            try
+            {
+                // Convert.ToInt32 throws on non-numeric text and returns 0 for null.
+                int port = Convert.ToInt32(portStr);
+                // The parameter names hide the static fields, so the class prefix is needed to assign
+                // them.
+                Functions.host = host;
+                Functions.port = port;
+                loginUser = await loginService.LoginAsync(userName, password, host, port);
+            }
+            catch (Exception)
+            {
+                // 登录失败时保持未登录，公式单元格显示“用户未登录”
+                loginUser = null;
+            }
         }
 
 

@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using ExcelStandIn;
+using TalneTor.Entity;
 using TalneTor.Stubs;
 using Xunit;
 
@@ -62,11 +63,18 @@ namespace TalneTor.Tests
         public void Reset(bool loggedIn)
         {
             GlobalHelper.TableInfo = null;
-            if (!loggedIn)
+            if (!loggedIn || GlobalHelper.LoginUser?.MainToken == "expired")
                 GlobalHelper.LoginUser = null;
-            else if (GlobalHelper.LoginUser == null)
+            if (loggedIn && GlobalHelper.LoginUser == null)
                 Login("admin123");
             Do(() => Excel.Application.ActiveWorkbook.Worksheets.Add());
+        }
+
+        /// <summary>The add-in keeps a login whose token the server no longer knows, as after a server restart.</summary>
+        public void ExpireSession()
+        {
+            User user = GlobalHelper.LoginUser;
+            GlobalHelper.LoginUser = new User { UserName = user.UserName, Host = user.Host, port = user.port, MainToken = "expired", RefreshToken = "expired" };
         }
 
         /// <summary>R1 as the user does it: 系统登录, the dialog's fields, 登录; answers the message.</summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using TalneTor.Entity;
 using Xunit;
 
 namespace TalneTor.Tests
@@ -53,7 +54,17 @@ namespace TalneTor.Tests
                 addIn.On(frm, () => panel(frm, "fPnlRows").Controls.Add(dimension(frm, "Region")));
 
                 // A click on a dimension button picks its elements: North and its children go.
+                // With a login the server no longer knows, the element list shows its message.
                 Control region = dimension(frm, "Region");
+                User user = GlobalHelper.LoginUser;
+                addIn.ExpireSession();
+                frm.BeginInvoke(new Action(() => AddIn.Raise(region, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0))));
+                Assert.Equal("登录已失效，请重新登录", addIn.Message());
+                Form failed = addIn.Dialog("FrmSelectTableElements");
+                addIn.On(failed, () => failed.Close());
+                addIn.Until(() => !addIn.IsOpen("FrmSelectTableElements"));
+                GlobalHelper.LoginUser = user;
+
                 frm.BeginInvoke(new Action(() => AddIn.Raise(region, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0))));
                 Form elements = addIn.Dialog("FrmSelectTableElements");
                 TreeView tree = AddIn.Find<TreeView>(elements, "tvwElements");

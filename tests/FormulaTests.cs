@@ -27,6 +27,14 @@ namespace TalneTor.Tests
             Assert.Equal("2220", addIn.Text("A1"));
             addIn.Excel.Type("A2", "=PF(\"Sales\",\"Nowhere\",\"Phone\",\"2026\",\"Revenue\")");
             Assert.Contains("Nowhere", addIn.Text("A2"));
+
+            // A failed PF_Login logs the functions out instead of taking Excel down.
+            addIn.Excel.Type("Z1", "=PF_Login(\"admin\",\"wrong\",\"127.0.0.1\",\"" + addIn.Port + "\")");
+            addIn.Until(() =>
+            {
+                addIn.Excel.Type("A1", "=PF(\"Sales\",\"East\",\"Phone\",\"2026\",\"Revenue\")");
+                return addIn.Text("A1") == "用户未登录";
+            });
         }
 
         [Fact]

@@ -1,5 +1,9 @@
+using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
+using TalneTor.Entity;
+using TalneTor.Service;
 using Xunit;
 
 namespace TalneTor.Tests
@@ -38,7 +42,7 @@ namespace TalneTor.Tests
         }
 
         [Fact]
-        public void R4_open_lays_the_view_out_with_child_rows_and_columns_hidden()
+        public async Task R4_open_lays_the_view_out_with_child_rows_and_columns_hidden()
         {
             addIn.Reset(loggedIn: true);
             OpenView(addIn);
@@ -54,6 +58,26 @@ namespace TalneTor.Tests
             Assert.Equal(4900.5, double.Parse(addIn.Text("B5")));
             Assert.Equal(new[] { false, true, true, true, true, true, true }, Enumerable.Range(5, 7).Select(addIn.RowHidden));
             Assert.Equal(new[] { false, false, true, true, true, true }, Enumerable.Range(2, 6).Select(addIn.ColumnHidden));
+
+            // Laid out elsewhere with two row dimensions: below the outer header, where its block
+            // goes on, the row header cells stay blank.
+            try
+            {
+                FactTableDimension[] dimensions = Enumerable.Range(1, 4).Select(id => new FactTableDimension { Id = id, Elements = new List<Element>() }).ToArray();
+                await new NetFunctionService().ModifyView(new ModifyViewModel
+                {
+                    Table = GlobalHelper.TableInfo.TableViewInfo,
+                    Rows = new List<FactTableDimension> { dimensions[0], dimensions[1] },
+                    Columns = new List<FactTableDimension> { dimensions[3] },
+                    Pages = new List<FactTableDimension> { dimensions[2] },
+                });
+                OpenView(addIn);
+                Assert.Equal(new[] { "Total", "All Products", "", "Phone", "", "Laptop" }, new[] { "A4", "B4", "A5", "B5", "A6", "B6" }.Select(addIn.Text));
+            }
+            finally
+            {
+                addIn.RestartServer();
+            }
         }
 
         [Fact]
@@ -69,6 +93,12 @@ namespace TalneTor.Tests
             addIn.Press(frm, "btnOK");
             Assert.Equal("没有选择报表", addIn.Message());
             addIn.Press(frm, "btnCancel");
+
+            // A login the server no longer knows gets the server's message, not an empty tree.
+            addIn.ExpireSession();
+            addIn.Click("打开报表");
+            Assert.Equal("登录已失效，请重新登录", addIn.Message());
+            addIn.Press(addIn.Dialog("FrmSelectCube"), "btnCancel");
         }
 
         [Fact]
@@ -148,6 +178,13 @@ namespace TalneTor.Tests
             addIn.Until(() => double.Parse(addIn.Text("B5")) != 4900.5);
             Assert.Equal(4840, double.Parse(addIn.Text("B5")));
             Assert.Equal("2026", addIn.Text("B2"));
+
+            // A login the server no longer knows: its message, and nothing half read is kept.
+            GlobalHelper.TableInfo = null;
+            addIn.ExpireSession();
+            addIn.Click("即席查询", "刷新数据");
+            Assert.Equal("登录已失效，请重新登录", addIn.Message());
+            Assert.Null(GlobalHelper.TableInfo);
         }
     }
 }

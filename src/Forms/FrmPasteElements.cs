@@ -36,7 +36,15 @@ namespace TalneTor.Forms
 
         private async void init()
         {
-            await formHelper.FillCubesToCombobox(this.cbxCubes);
+            try
+            {
+                await formHelper.FillCubesToCombobox(this.cbxCubes);
+            }
+            catch (AlteTixException ex)
+            {
+                MessageBox.Show(ex.Message);
+                return;
+            }
 
             if (!string.IsNullOrEmpty(this.PFFormula))
             {
@@ -71,7 +79,16 @@ namespace TalneTor.Forms
             if (this.cbxCubes.SelectedItem != null)
             {
                 TableViewInfo tvi = this.cbxCubes.SelectedItem as TableViewInfo;
-                var result = await netFunctionService.GetFactTableInfo(tvi.Id);
+                HttpResult result;
+                try
+                {
+                    result = await netFunctionService.GetFactTableInfo(tvi.Id);
+                }
+                catch (AlteTixException ex)
+                {
+                    MessageBox.Show(ex.Message);
+                    return;
+                }
                 TableInfo = HttpJsonTool.GetItemFromHttpResult<TableInfo>(result, "item");
                 this.fillDimensionAndElements(TableInfo.Dimensions);
                 TableViewInfo = (TableViewInfo)this.cbxCubes.SelectedItem;

@@ -132,7 +132,16 @@ namespace TalneTor.Forms
             }
             else
             {
-                var httpResult = await netFunctionService.GetPropertiesByDimensionId(selectedItem.Id);
+                HttpResult httpResult;
+                try
+                {
+                    httpResult = await netFunctionService.GetPropertiesByDimensionId(selectedItem.Id);
+                }
+                catch (AlteTixException ex)
+                {
+                    MessageBox.Show(ex.Message);
+                    return;
+                }
                 // Two separate lists are loaded so the two property combo boxes do not share one
                 // binding position.
                 var properties1 = httpResult.GetListFromHttpResult<DimensionProperty>("items");
@@ -449,7 +458,16 @@ namespace TalneTor.Forms
             // The response data is parsed as JSON, and its "items" array becomes the dimension
             // list. DisplayMember and ValueMember are set after DataSource, as they name Dimension
             // properties.
-            var httpResult = await netFunctionService.GetAllDimensionsByTableId(table.Id);
+            HttpResult httpResult;
+            try
+            {
+                httpResult = await netFunctionService.GetAllDimensionsByTableId(table.Id);
+            }
+            catch (AlteTixException ex)
+            {
+                MessageBox.Show(ex.Message);
+                return;
+            }
             dynamic jo = JsonConvert.DeserializeObject(httpResult.data.ToString());
             dynamic fd = jo["items"];
             List<Dimension> dimensions = JsonConvert.DeserializeObject<List<Dimension>>(fd.ToString());

@@ -76,7 +76,16 @@ namespace TalneTor.Forms
             tvwGroups.Nodes.Clear();
 
             Microsoft.Office.Interop.Excel.Worksheet sheet = (Microsoft.Office.Interop.Excel.Worksheet)exApp.ActiveSheet;
-            HttpResult result = await netFunctionService.GetAllFactTableGroups();
+            HttpResult result;
+            try
+            {
+                result = await netFunctionService.GetAllFactTableGroups();
+            }
+            catch (AlteTixException ex)
+            {
+                MessageBox.Show(ex.Message);
+                return;
+            }
             var data = result.data;
 
             JObject jObject = JsonConvert.DeserializeObject(result.data.ToString()) as JObject;

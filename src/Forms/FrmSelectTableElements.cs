@@ -35,7 +35,16 @@ namespace TalneTor.Forms
         private async void fillAllElements()
         {
 
-            var result = await netFunctionService.GetTableElementsByDimensionId(FactTableDimension.Id);
+            HttpResult result;
+            try
+            {
+                result = await netFunctionService.GetTableElementsByDimensionId(FactTableDimension.Id);
+            }
+            catch (AlteTixException ex)
+            {
+                MessageBox.Show(ex.Message);
+                return;
+            }
 
             var jData = JsonConvert.DeserializeObject<JObject>(result.data.ToString());
 

@@ -84,12 +84,21 @@ namespace TalneTor.Forms
         }
 
         /// <summary>
-        /// Runs on Load as async void, so buttons appear only after the server answers, and any
-        /// exception thrown here is not caught by the caller.
+        /// Runs on Load as async void, so buttons appear only after the server answers; a failed
+        /// request shows its message here, as the caller does not wait for it.
         /// </summary>
         private async void getFactTableInfo()
         {
-            var result = await netFunctionService.GetFactTableInfo(GlobalHelper.TableInfo.TableViewInfo.Id);
+            HttpResult result;
+            try
+            {
+                result = await netFunctionService.GetFactTableInfo(GlobalHelper.TableInfo.TableViewInfo.Id);
+            }
+            catch (AlteTixException ex)
+            {
+                MessageBox.Show(ex.Message);
+                return;
+            }
             // 20000 is the only code treated as success; any other code shows the server message
             // and leaves all three panels empty.
             if (result.Code != 20000)
@@ -174,9 +183,11 @@ namespace TalneTor.Forms
                 {
                     Button btn = sender as Button;
                     isDrag = true;
-                    // DoDragDrop blocks until the drop ends, which is why MouseUp afterwards sees
-                    // isDrag set and skips the dialog.
+                    // DoDragDrop blocks until the drop ends and may swallow the release, so the
+                    // press ends here; a MouseUp that still comes sees isDrag set and skips the
+                    // dialog, and the next press clears isDrag.
                     btn.DoDragDrop(btn, DragDropEffects.Move);
+                    isMouseDown = false;
                 }
             }
         }
@@ -198,6 +209,7 @@ namespace TalneTor.Forms
 
                 var frm = new FrmSelectTableElements(dimension);
                 frm.ShowDialog();
+                frm.Dispose();
 
                 Debug.WriteLine("mouseUp, md = " + isMouseDown.ToString());
             }
@@ -206,6 +218,7 @@ namespace TalneTor.Forms
         private void btn_MouseDown(object sender, MouseEventArgs e)
         {
             isMouseDown = true;
+            isDrag = false;
             Debug.WriteLine("mouseDonwn, md = " + isMouseDown.ToString());
             btnDragButton = (Button)sender;
             btnMouseLocation = e.Location;
@@ -255,7 +268,16 @@ namespace TalneTor.Forms
                 MessageBox.Show("行维度不能大于1个");
                 return;
             }
-            var result = await netFunctionService.ModifyView(model);
+            HttpResult result;
+            try
+            {
+                result = await netFunctionService.ModifyView(model);
+            }
+            catch (AlteTixException ex)
+            {
+                MessageBox.Show(ex.Message);
+                return;
+            }
             if(result.Code != 20000)
             {
                 MessageBox.Show(result.message);

@@ -32,23 +32,22 @@ namespace TalneTor.Service
                     if (!string.IsNullOrEmpty(formula) && formula.StartsWith("=PF_Name(1,"))
                     {
                         string[] arr = formula.Split(',');
-                        // TableInfo is replaced before the server call, so it stays non-null even
-                        // if loading fails or no page matches. In that case RefreshDatas will not
-                        // scan again.
-                        GlobalHelper.TableInfo = new TableInfo();
+                        // TableInfo is replaced only once the view and every page are read, so a
+                        // failed scan leaves it as it was and RefreshDatas scans again.
+                        TableInfo tableInfo = new TableInfo();
                         // 拿到表或视图的信息
                         int id = Convert.ToInt32(arr[1].Trim('"'));
                         HttpResult result = await netFunctionService.GetFactTableInfo(id);
                         var jData = JsonConvert.DeserializeObject<JObject>(result.data.ToString());
                         TableViewInfo tvi = JsonConvert.DeserializeObject<TableViewInfo>(jData["item"]["table"].ToString());
-                        GlobalHelper.TableInfo.TableViewInfo = tvi;
+                        tableInfo.TableViewInfo = tvi;
 
                         CellCoordinate cellCoordinate = new CellCoordinate(r, c);
-                        GlobalHelper.TableInfo.Coordinate = cellCoordinate;
+                        tableInfo.Coordinate = cellCoordinate;
 
                         // The page list is replaced on every scan, so selections from an earlier
                         // scan are not kept.
-                        GlobalHelper.TableInfo.Pages = JsonConvert.DeserializeObject<List<FactTableDimension>>(jData["item"]["pages"].ToString());
+                        tableInfo.Pages = JsonConvert.DeserializeObject<List<FactTableDimension>>(jData["item"]["pages"].ToString());
                         // 解析页面所设置的元素
                         int column = 2;
                         Range pageRange = xlsSheet.Cells[2, column];
@@ -56,7 +55,7 @@ namespace TalneTor.Service
                         // The loop runs until Pages.Count + 1 visible columns from column 2 have
                         // been checked, so hidden columns are skipped and do not count. Columns
                         // without a page formula still count.
-                        while (noHideCellsCount <= GlobalHelper.TableInfo.Pages.Count)
+                        while (noHideCellsCount <= tableInfo.Pages.Count)
                         {
                             if (!pageRange.EntireColumn.Hidden)
                             {
@@ -69,7 +68,7 @@ namespace TalneTor.Service
                                         // The page formula's fourth argument is the dimension id
                                         // and its sixth is the selected element id. A non-numeric
                                         // id makes Convert.ToInt32 throw.
-                                        FactTableDimension ftd = GlobalHelper.TableInfo.Pages.FirstOrDefault(p => p.Id == Convert.ToInt32(fmrArr[3].Trim('"')));
+                                        FactTableDimension ftd = tableInfo.Pages.FirstOrDefault(p => p.Id == Convert.ToInt32(fmrArr[3].Trim('"')));
                                         if (ftd == null)
                                         {
                                             MessageBox.Show(string.Format("没有找到页面【{0}】", fmrArr[4].Trim('"')));
@@ -83,6 +82,7 @@ namespace TalneTor.Service
                             column++;
                             pageRange = xlsSheet.Cells[2, column];
                         }
+                        GlobalHelper.TableInfo = tableInfo;
                         return true;
                     }
                 }

@@ -142,7 +142,7 @@ namespace TalneTor.Service
                     // The scan stops once it meets a cell with the same text as the selected
                     // header, which is where the selected member repeats in the next outer block,
                     // so later blocks are left unchanged.
-                    if (cell.Text.Equals(activeCellText))
+                    if (cell.Text.Trim().Equals(activeCellText))
                     {
                         break;
                     }

@@ -90,9 +90,9 @@ namespace TalneTor.Service
                     {
                         cell = xlsSheet.Cells[cdnTitleCell.Row + i, cdnTitleCell.Column + offset] as W.Range;
                     }
-                    // Skips blank cells backwards and counts them in intN, moving i past them.
-                    // This loop has no lower bound on i.
-                    while (string.IsNullOrEmpty(cell.Value))
+                    // Skips blank cells backwards and counts them in intN, moving i past them,
+                    // but not below the start of the band.
+                    while (i >= 0 && string.IsNullOrEmpty(cell.Value))
                     { // 如果不为空，那就是一个分支的终点
                         intN++;
                         i--; // 用于循环的变量，这里往前跳着走
@@ -104,6 +104,10 @@ namespace TalneTor.Service
                         {
                             cell = xlsSheet.Cells[cdnTitleCell.Row + i, cdnTitleCell.Column + offset] as W.Range;
                         }
+                    }
+                    if (i < 0)
+                    {
+                        break;
                     }
                     if (range1 != null)
                     { // 第一次进循环是null，表示是最末端一层，不用继续，正常应该再跑一轮，效果一样

@@ -43,8 +43,8 @@ namespace TalneTor.Service
 				}
 				xlsPage.Formula = string.Format("=PF_Name({0},\"{1}\",\"{2}\",\"{3}\",\"{4}\",\"{5}\",\"{6}\")",
 					(int)SheetNodeTypeEnum.DimensionElement,
-					tableInfo.TableViewInfo.Id, tableInfo.TableViewInfo.Name,
-					pages[i].Id, pages[i].DimensionName, pages[i].selElementIds[0], pages[i].SelElementName);
+					tableInfo.TableViewInfo.Id, tableInfo.TableViewInfo.Name.Replace("\"", "\"\""),
+					pages[i].Id, pages[i].DimensionName.Replace("\"", "\"\""), pages[i].selElementIds[0], pages[i].SelElementName.Replace("\"", "\"\""));
 
 				// Recalculates right away so that AutoFit sizes the column to the shown name.
 				xlsPage.Calculate();

@@ -114,9 +114,9 @@ namespace TalneTor.Service
                     }
                     else
                     {
-                        // A missing cell in the header band (row index up to the number of row
-                        // dimensions) is left blank. Elsewhere it becomes 0.
-                        if (srowIndex <= rows.Count)
+                        // A missing cell in the header band (the column header rows and the row
+                        // header columns) is left blank. Elsewhere it becomes 0.
+                        if (srowIndex < columns.Count || i < rows.Count)
                         {// 如果是行头维度
                             rowData.Add(null);
                         }
@@ -138,7 +138,7 @@ namespace TalneTor.Service
                         // Title cells are replaced by PF_Name lookup formulas, type 5, carrying
                         // the dimension and element ids. This overwrites the text written just
                         // above.
-                        range.Formula = string.Format(@"=PF_Name({0},""{1}"",""{2}"",""{3}"",""{4}"",""{5}"",""{6}"")", 5, tvi.Id, tvi.Name, cellItem.Value.DimensionId, "", cellItem.Value.ElementId, cellItem.Value.text);
+                        range.Formula = string.Format(@"=PF_Name({0},""{1}"",""{2}"",""{3}"",""{4}"",""{5}"",""{6}"")", 5, tvi.Id, tvi.Name.Replace("\"", "\"\""), cellItem.Value.DimensionId, "", cellItem.Value.ElementId, cellItem.Value.text.Replace("\"", "\"\""));
                     }
                 }
             }
@@ -198,7 +198,7 @@ namespace TalneTor.Service
             }
             // A1 is overwritten with a table-level PF_Name formula carrying the table id and name,
             // which replaces whatever the paste put there.
-            ws.Cells[1, 1].Value=  $"=PF_Name({1},\"{tvi.Id}\",\"{tvi.Name}\")";
+            ws.Cells[1, 1].Value=  $"=PF_Name({1},\"{tvi.Id}\",\"{tvi.Name.Replace("\"", "\"\"")}\")";
             // Alerts are suppressed so deleting the scratch sheet does not show a confirmation
             // prompt. They are always re-enabled afterwards.
             exApp.DisplayAlerts = false;

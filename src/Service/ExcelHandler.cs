@@ -128,7 +128,7 @@ namespace TalneTor.Service
 
         public void ShowElements(Range range, Range target)
         {
-            MessageBox.Show(target.Value);
+            MessageBox.Show(Convert.ToString(target.Value));
         }
 
         public void ProvitTable()
@@ -191,7 +191,7 @@ namespace TalneTor.Service
                     }
                     firstRange = exApp.Cells[tmpRow, tmpColumn];
                     // The leading 5 is passed as a fixed first argument of every PF_Name formula.
-                    firstRange.Formula = string.Format("=PF_Name({0},\"{1}\",\"{2}\",\"{3}\",\"{4}\",\"{5}\",\"{6}\")", new object[] { 5, tableViewInfo.Id, tableViewInfo.Name, elements[i].DimensionId, elements[i].DimensionName, elements[i].Id, elements[i].ElementValue });
+                    firstRange.Formula = string.Format("=PF_Name({0},\"{1}\",\"{2}\",\"{3}\",\"{4}\",\"{5}\",\"{6}\")", new object[] { 5, tableViewInfo.Id, tableViewInfo.Name.Replace("\"", "\"\""), elements[i].DimensionId, elements[i].DimensionName.Replace("\"", "\"\""), elements[i].Id, elements[i].ElementValue.Replace("\"", "\"\"") });
                 }
             }
         }
@@ -231,7 +231,7 @@ namespace TalneTor.Service
                         QueryElement queryElement = frm.QueryElement;
                         // Every cell takes the dimension of the first element; only the order
                         // argument differs between cells.
-                        tmpRange.Formula = string.Format("=PF_Subset({0},\"{1}\",\"{2}\",\"{3}\",{4})", new object[] { list[0].DimensionId, queryElement.OrderName, queryElement.OrderType, queryElement.ValueFilter, order });
+                        tmpRange.Formula = string.Format("=PF_Subset({0},\"{1}\",\"{2}\",\"{3}\",{4})", new object[] { list[0].DimensionId, queryElement.OrderName, queryElement.OrderType, (queryElement.ValueFilter ?? "").Replace("\"", "\"\""), order });
                         order++;
                     }
                 }

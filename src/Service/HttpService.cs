@@ -42,11 +42,11 @@ namespace TalneTor.Service
             {
                 if (method == EMethod.POST)
                 {
-                    result = Task.Run(() => request.PostJsonAsync(parms).ReceiveJson<HttpResult>()).Result;
+                    result = Task.Run(() => request.PostJsonAsync(parms).ReceiveJson<HttpResult>()).GetAwaiter().GetResult();
                 }
                 else
                 {
-                    result = Task.Run(() => request.GetJsonAsync<HttpResult>()).Result;
+                    result = Task.Run(() => request.GetJsonAsync<HttpResult>()).GetAwaiter().GetResult();
                 }
             }catch(FlurlHttpException)
             {
