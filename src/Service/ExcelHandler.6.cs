@@ -3,6 +3,7 @@ using Microsoft.Office.Interop.Excel;
 using Newtonsoft.Json.Linq;
 using TalneTor;
 using TalneTor.Entity;
+using TalneTor.Tools;
 using TalneTor.Helper;
 using System;
 using System.Collections.Generic;
@@ -43,8 +44,8 @@ namespace TalneTor.Service
 				}
 				xlsPage.Formula = string.Format("=PF_Name({0},\"{1}\",\"{2}\",\"{3}\",\"{4}\",\"{5}\",\"{6}\")",
 					(int)SheetNodeTypeEnum.DimensionElement,
-					tableInfo.TableViewInfo.Id, tableInfo.TableViewInfo.Name.Replace("\"", "\"\""),
-					pages[i].Id, pages[i].DimensionName.Replace("\"", "\"\""), pages[i].selElementIds[0], pages[i].SelElementName.Replace("\"", "\"\""));
+					tableInfo.TableViewInfo.Id, tableInfo.TableViewInfo.Name.EscapeQuotes(),
+					pages[i].Id, pages[i].DimensionName.EscapeQuotes(), pages[i].selElementIds[0], pages[i].SelElementName.EscapeQuotes());
 
 				// Recalculates right away so that AutoFit sizes the column to the shown name.
 				xlsPage.Calculate();

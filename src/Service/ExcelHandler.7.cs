@@ -3,6 +3,7 @@ using Microsoft.Office.Interop.Excel;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using TalneTor.Entity;
+using TalneTor.Tools;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -138,7 +139,7 @@ namespace TalneTor.Service
                         // Title cells are replaced by PF_Name lookup formulas, type 5, carrying
                         // the dimension and element ids. This overwrites the text written just
                         // above.
-                        range.Formula = string.Format(@"=PF_Name({0},""{1}"",""{2}"",""{3}"",""{4}"",""{5}"",""{6}"")", 5, tvi.Id, tvi.Name.Replace("\"", "\"\""), cellItem.Value.DimensionId, "", cellItem.Value.ElementId, cellItem.Value.text.Replace("\"", "\"\""));
+                        range.Formula = string.Format(@"=PF_Name({0},""{1}"",""{2}"",""{3}"",""{4}"",""{5}"",""{6}"")", 5, tvi.Id, tvi.Name.EscapeQuotes(), cellItem.Value.DimensionId, "", cellItem.Value.ElementId, cellItem.Value.text.EscapeQuotes());
                     }
                 }
             }
@@ -198,7 +199,7 @@ namespace TalneTor.Service
             }
             // A1 is overwritten with a table-level PF_Name formula carrying the table id and name,
             // which replaces whatever the paste put there.
-            ws.Cells[1, 1].Value=  $"=PF_Name({1},\"{tvi.Id}\",\"{tvi.Name.Replace("\"", "\"\"")}\")";
+            ws.Cells[1, 1].Value=  $"=PF_Name({1},\"{tvi.Id}\",\"{tvi.Name.EscapeQuotes()}\")";
             // Alerts are suppressed so deleting the scratch sheet does not show a confirmation
             // prompt. They are always re-enabled afterwards.
             exApp.DisplayAlerts = false;

@@ -1,4 +1,5 @@
 using TalneTor.Entity;
+using TalneTor.Tools;
 using TalneTor.Forms;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -191,7 +192,7 @@ namespace TalneTor.Service
                     }
                     firstRange = exApp.Cells[tmpRow, tmpColumn];
                     // The leading 5 is passed as a fixed first argument of every PF_Name formula.
-                    firstRange.Formula = string.Format("=PF_Name({0},\"{1}\",\"{2}\",\"{3}\",\"{4}\",\"{5}\",\"{6}\")", new object[] { 5, tableViewInfo.Id, tableViewInfo.Name.Replace("\"", "\"\""), elements[i].DimensionId, elements[i].DimensionName.Replace("\"", "\"\""), elements[i].Id, elements[i].ElementValue.Replace("\"", "\"\"") });
+                    firstRange.Formula = string.Format("=PF_Name({0},\"{1}\",\"{2}\",\"{3}\",\"{4}\",\"{5}\",\"{6}\")", new object[] { 5, tableViewInfo.Id, tableViewInfo.Name.EscapeQuotes(), elements[i].DimensionId, elements[i].DimensionName.EscapeQuotes(), elements[i].Id, elements[i].ElementValue.EscapeQuotes() });
                 }
             }
         }
@@ -231,7 +232,7 @@ namespace TalneTor.Service
                         QueryElement queryElement = frm.QueryElement;
                         // Every cell takes the dimension of the first element; only the order
                         // argument differs between cells.
-                        tmpRange.Formula = string.Format("=PF_Subset({0},\"{1}\",\"{2}\",\"{3}\",{4})", new object[] { list[0].DimensionId, queryElement.OrderName, queryElement.OrderType, (queryElement.ValueFilter ?? "").Replace("\"", "\"\""), order });
+                        tmpRange.Formula = string.Format("=PF_Subset({0},\"{1}\",\"{2}\",\"{3}\",{4})", new object[] { list[0].DimensionId, queryElement.OrderName, queryElement.OrderType, queryElement.ValueFilter.EscapeQuotes(), order });
                         order++;
                     }
                 }

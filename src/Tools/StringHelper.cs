@@ -27,5 +27,13 @@ namespace TalneTor.Tools
             }
             return index;
         }
+
+        /// <summary>
+        /// 写进公式字符串参数时，双引号写作两个双引号；null写作空字符串
+        /// </summary>
+        public static string EscapeQuotes(this string str)
+        {
+            return str == null ? "" : str.Replace("\"", "\"\"");
+        }
     }
 }
