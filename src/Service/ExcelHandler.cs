@@ -13,6 +13,9 @@ using System.Text.RegularExpressions;
 
 namespace TalneTor.Service
 {
+    /// <summary>
+    /// EXCEL操作实现类
+    /// </summary>
     public partial class ExcelHandler
     {
         private Microsoft.Office.Interop.Excel.Application exApp;
