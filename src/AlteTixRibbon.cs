@@ -44,7 +44,7 @@ namespace TalneTor
         internal RibbonButton btnZoomoutAll;
         internal RibbonButton btnSelectPage;
         internal RibbonButton btnRefreshData;
-        internal RibbonButton btnProvitTable;
+        internal RibbonButton btnPivotTable;
         internal RibbonButton btnPasteSubset;
         internal RibbonButton btnPasteElement;
 
@@ -83,7 +83,7 @@ namespace TalneTor
             this.btnZoomoutAll = this.Factory.CreateRibbonButton();
             this.btnSelectPage = this.Factory.CreateRibbonButton();
             this.btnRefreshData = this.Factory.CreateRibbonButton();
-            this.btnProvitTable = this.Factory.CreateRibbonButton();
+            this.btnPivotTable = this.Factory.CreateRibbonButton();
             this.grpSubset = this.Factory.CreateRibbonGroup();
             this.btnPasteSubset = this.Factory.CreateRibbonButton();
             this.btnPasteElement = this.Factory.CreateRibbonButton();
@@ -152,7 +152,7 @@ namespace TalneTor
             this.grpViews.Items.Add(this.mnuZoomout);
             this.grpViews.Items.Add(this.btnSelectPage);
             this.grpViews.Items.Add(this.btnRefreshData);
-            this.grpViews.Items.Add(this.btnProvitTable);
+            this.grpViews.Items.Add(this.btnPivotTable);
             this.grpViews.Label = "即席查询";
             this.grpViews.Name = "grpViews";
             // 
@@ -245,14 +245,14 @@ namespace TalneTor
             this.btnRefreshData.ShowImage = true;
             this.btnRefreshData.Click += new RibbonControlEventHandler(this.btnRefreshData_Click);
             // 
-            // btnProvitTable
+            // btnPivotTable
             // 
-            this.btnProvitTable.ControlSize = Microsoft.Office.Core.RibbonControlSize.RibbonControlSizeLarge;
-            this.btnProvitTable.Image = global::TalneTor.Properties.Resources._9;
-            this.btnProvitTable.Label = "编辑视图";
-            this.btnProvitTable.Name = "btnProvitTable";
-            this.btnProvitTable.ShowImage = true;
-            this.btnProvitTable.Click += new RibbonControlEventHandler(this.btnProvitTable_Click);
+            this.btnPivotTable.ControlSize = Microsoft.Office.Core.RibbonControlSize.RibbonControlSizeLarge;
+            this.btnPivotTable.Image = global::TalneTor.Properties.Resources._9;
+            this.btnPivotTable.Label = "编辑视图";
+            this.btnPivotTable.Name = "btnPivotTable";
+            this.btnPivotTable.ShowImage = true;
+            this.btnPivotTable.Click += new RibbonControlEventHandler(this.btnPivotTable_Click);
             // 
             // grpSubset
             // 
@@ -301,7 +301,7 @@ namespace TalneTor
         /// <summary>
         /// 把菜单也注册到WPS
         /// </summary>
-        private static void AddRegistertToWPS()
+        private static void AddRegisterToWPS()
         {
             // Any registry error ends the whole copy silently. A missing source key makes
             // OpenSubKey return null, so the remaining pairs are skipped.
@@ -341,7 +341,7 @@ namespace TalneTor
         /// </summary>
         private void AlteTixRibbon_Load(object sender, RibbonUIEventArgs e)
         {
-            AddRegistertToWPS();
+            AddRegisterToWPS();
             exApp = Globals.ThisAddIn.Application;
             excelHandler = new ExcelHandler(exApp);
         }
@@ -357,8 +357,8 @@ namespace TalneTor
      
         private void btnLogin_Click(object sender, RibbonControlEventArgs e)
         {
-            FrmLogin frmSinLogin = new FrmLogin();
-            if (frmSinLogin.ShowDialog() == DialogResult.OK)
+            FrmLogin frmLogin = new FrmLogin();
+            if (frmLogin.ShowDialog() == DialogResult.OK)
             {
                 MessageBox.Show("登录成功");
             }
@@ -452,9 +452,9 @@ namespace TalneTor
             }
         }
 
-        private void btnProvitTable_Click(object sender, RibbonControlEventArgs e)
+        private void btnPivotTable_Click(object sender, RibbonControlEventArgs e)
         {
-            excelHandler.ProvitTable();
+            excelHandler.PivotTable();
         }
 
         private void btnPasteSubset_Click(object sender, RibbonControlEventArgs e)

@@ -22,7 +22,7 @@ namespace TalneTor.Forms
             this.btnToLeft = new TX.Framework.WindowUI.Controls.TXButton();
             this.tvwSelectedElements = new System.Windows.Forms.TreeView();
             this.btnPaste = new CCWin.SkinControl.SkinButton();
-            this.rdoVertialPaste = new TX.Framework.WindowUI.Controls.TXRadioButton();
+            this.rdoVerticalPaste = new TX.Framework.WindowUI.Controls.TXRadioButton();
             this.rdoHorizontalPaste = new TX.Framework.WindowUI.Controls.TXRadioButton();
             this.SuspendLayout();
             // 
@@ -107,20 +107,20 @@ namespace TalneTor.Forms
             this.btnPaste.UseVisualStyleBackColor = false;
             this.btnPaste.Click += new System.EventHandler(this.btnPaste_Click);
             // 
-            // rdoVertialPaste
+            // rdoVerticalPaste
             // 
-            this.rdoVertialPaste.AutoSize = true;
-            this.rdoVertialPaste.Checked = true;
-            this.rdoVertialPaste.Location = new System.Drawing.Point(38, 488);
-            this.rdoVertialPaste.MaxRadius = 8;
-            this.rdoVertialPaste.MinimumSize = new System.Drawing.Size(22, 22);
-            this.rdoVertialPaste.MinRadius = 4;
-            this.rdoVertialPaste.Name = "rdoVertialPaste";
-            this.rdoVertialPaste.Size = new System.Drawing.Size(81, 22);
-            this.rdoVertialPaste.TabIndex = 29;
-            this.rdoVertialPaste.TabStop = true;
-            this.rdoVertialPaste.Text = "水平粘贴";
-            this.rdoVertialPaste.UseVisualStyleBackColor = true;
+            this.rdoVerticalPaste.AutoSize = true;
+            this.rdoVerticalPaste.Checked = true;
+            this.rdoVerticalPaste.Location = new System.Drawing.Point(38, 488);
+            this.rdoVerticalPaste.MaxRadius = 8;
+            this.rdoVerticalPaste.MinimumSize = new System.Drawing.Size(22, 22);
+            this.rdoVerticalPaste.MinRadius = 4;
+            this.rdoVerticalPaste.Name = "rdoVerticalPaste";
+            this.rdoVerticalPaste.Size = new System.Drawing.Size(81, 22);
+            this.rdoVerticalPaste.TabIndex = 29;
+            this.rdoVerticalPaste.TabStop = true;
+            this.rdoVerticalPaste.Text = "水平粘贴";
+            this.rdoVerticalPaste.UseVisualStyleBackColor = true;
             // 
             // rdoHorizontalPaste
             // 
@@ -140,7 +140,7 @@ namespace TalneTor.Forms
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(877, 540);
-            this.Controls.Add(this.rdoVertialPaste);
+            this.Controls.Add(this.rdoVerticalPaste);
             this.Controls.Add(this.rdoHorizontalPaste);
             this.Controls.Add(this.btnPaste);
             this.Controls.Add(this.tvwSelectedElements);
@@ -163,7 +163,7 @@ namespace TalneTor.Forms
         private TX.Framework.WindowUI.Controls.TXButton btnToLeft;
         private System.Windows.Forms.TreeView tvwSelectedElements;
         private CCWin.SkinControl.SkinButton btnPaste;
-        private TX.Framework.WindowUI.Controls.TXRadioButton rdoVertialPaste;
+        private TX.Framework.WindowUI.Controls.TXRadioButton rdoVerticalPaste;
         private TX.Framework.WindowUI.Controls.TXRadioButton rdoHorizontalPaste;
     }
 }

@@ -189,25 +189,24 @@ namespace TalneTor.Forms
         /// Adds the element and then its descendants in pre-order. Each depth level adds two
         /// spaces, so an element at depth 2 shows as four spaces followed by its value.
         /// </summary>
-        private void fillElementToCombobox(Element element, int v)
+        private void fillElementToCombobox(Element element, int level)
         {
             var sb = new System.Text.StringBuilder();
-            for (int i = 0; i < v; i++)
+            for (int i = 0; i < level; i++)
             {
                 sb.Append("  ");
             }
             sb.Append(element.ElementValue);
             // The combo box holds LevelElement copies made by the mapper, which carry the indented
             // ShowName.
-            var o = GlobalHelper.Mapper.Map(element, typeof(Element), typeof(LevelElement));
-            var se = o as LevelElement;
-            se.ShowName = sb.ToString();
-            cbxLevelElements.Items.Add(se); 
+            var levelElement = GlobalHelper.Mapper.Map(element, typeof(Element), typeof(LevelElement)) as LevelElement;
+            levelElement.ShowName = sb.ToString();
+            cbxLevelElements.Items.Add(levelElement); 
             if (element.Children != null)
             {
                 for (int i = 0; i < element.Children.Count; i++)
                 {
-                    fillElementToCombobox(element.Children[i], v + 1);
+                    fillElementToCombobox(element.Children[i], level + 1);
                 }
             }
         }
@@ -364,19 +363,19 @@ namespace TalneTor.Forms
         }
 
         /// <summary>
-        /// Copies the children of elementQueryResult below node, recursing only while "show lower"
+        /// Copies the children of element below node, recursing only while "show lower"
         /// is checked. Returns true once endElement has been reached or isEnd was already set.
         /// </summary>
-        private bool fillChild(TreeNode node, Element elementQueryResult, ref bool isEnd, Element endElement=null)
+        private bool fillChild(TreeNode node, Element element, ref bool isEnd, Element endElement=null)
         {
             if(isEnd)
             {
                 return true;
             }
 
-            if (elementQueryResult.Children != null)
+            if (element.Children != null)
             {
-                foreach (var item in elementQueryResult.Children)
+                foreach (var item in element.Children)
                 {
                     TreeNode n = new TreeNode();
                     n.Text =item.ElementValue;

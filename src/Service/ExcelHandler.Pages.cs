@@ -67,11 +67,11 @@ namespace TalneTor.Service
 		/// 检查JSON是否能转换成一个有效的DataTable对象-异步方法
 		/// </summary>
 		/// <param name="tvi">表视图信息</param>
-		/// <param name="selPagess">选中的页轴成员列表</param>
+		/// <param name="selPages">选中的页轴成员列表</param>
 		/// <param name="hideToTop">是否将隐藏的数据移到最前面</param>
 		/// <param name="clearAllFormatAndDatas">是否清除当前表上的所有样式和数据，比如隐藏的行列、标签</param>
 		/// <returns></returns>   
-		private async Task jsonToDataSet(TableViewInfo tvi, List<FactTableDimension> selPagess
+		private async Task jsonToDataSet(TableViewInfo tvi, List<FactTableDimension> selPages
 			, bool hideToTop, bool clearAllFormatAndDatas)
 		{
 			Application xlsApp = ((Application)ExcelDnaUtil.Application);
@@ -84,7 +84,7 @@ namespace TalneTor.Service
 			else
 				xlsOutputSheet.UsedRange.Clear();
 
-			await getPageCaption(selPagess, xlsOutputSheet);//获取页轴维度信息
+			await getPageCaption(selPages, xlsOutputSheet);//获取页轴维度信息
 		}
 
 	}

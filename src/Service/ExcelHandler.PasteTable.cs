@@ -18,22 +18,22 @@ namespace TalneTor.Service
         /// 把表或视图粘贴到当前工作表
         /// </summary>
         /// <param name="tvi">表视图信息</param>
-        /// <param name="selPagess">选中的页轴成员列表</param>
+        /// <param name="selPages">选中的页轴成员列表</param>
         /// <param name="hideToTop">是否将隐藏的数据移到最前面</param>
         /// <param name="clearAllFormatAndDatas">是否清除当前表上的所有样式和数据</param>
-        public async Task PasteTableOrView(TableViewInfo tvi, List<FactTableDimension> selPagess, bool hideToTop, bool clearAllFormatAndDatas)
+        public async Task PasteTableOrView(TableViewInfo tvi, List<FactTableDimension> selPages, bool hideToTop, bool clearAllFormatAndDatas)
         {
-            await init(tvi, selPagess, clearAllFormatAndDatas);
+            await buildAndPasteTable(tvi, selPages, clearAllFormatAndDatas);
         }
 
         /// <summary>
-        /// 
+        /// 在临时工作表上生成表格，再复制到当前工作表
         /// </summary>
-        /// <param name="tvi"></param>
-        /// <param name="selPagess"></param>
-        /// <param name="clearAllFormatAndDatas"></param>
+        /// <param name="tvi">表视图信息</param>
+        /// <param name="selPages">选中的页轴成员列表</param>
+        /// <param name="clearAllFormatAndDatas">是否清除当前表上的所有样式和数据</param>
         /// <returns></returns>
-        public async Task init(TableViewInfo tvi, List<FactTableDimension> selPagess, bool clearAllFormatAndDatas)
+        public async Task buildAndPasteTable(TableViewInfo tvi, List<FactTableDimension> selPages, bool clearAllFormatAndDatas)
         {
             #region 初始化表格结构
             Worksheet ws = (Worksheet)exApp.ActiveSheet;
@@ -43,7 +43,7 @@ namespace TalneTor.Service
             ws.Activate();
             Range rangeInit = (Range)wsInit.Cells[1, 1];
             rangeInit.Value = tvi.Name;
-            HttpResult httpResult = await netFunctionService.GetTableOrViewDatas(tvi.Id, selPagess);
+            HttpResult httpResult = await netFunctionService.GetTableOrViewDatas(tvi.Id, selPages);
             JObject resultObject = JsonConvert.DeserializeObject<JObject>(httpResult.data.ToString());
             List<Entity.Sheet> sheets = JsonConvert.DeserializeObject<List<Entity.Sheet>>(resultObject["data"].ToString());
             List<FactTableDimension> factTableDimensionPages = JsonConvert.DeserializeObject<List<FactTableDimension>>(resultObject["pages"].ToString());

@@ -64,17 +64,17 @@ namespace TalneTor.Service
                                 {
                                     if (fml.StartsWith("=PF_Name(5,"))
                                     {
-                                        string[] fmrArr = fml.Split(',');
+                                        string[] fmlArr = fml.Split(',');
                                         // The page formula's fourth argument is the dimension id
                                         // and its sixth is the selected element id. A non-numeric
                                         // id makes Convert.ToInt32 throw.
-                                        FactTableDimension ftd = tableInfo.Pages.FirstOrDefault(p => p.Id == Convert.ToInt32(fmrArr[3].Trim('"')));
+                                        FactTableDimension ftd = tableInfo.Pages.FirstOrDefault(p => p.Id == Convert.ToInt32(fmlArr[3].Trim('"')));
                                         if (ftd == null)
                                         {
-                                            MessageBox.Show(string.Format("没有找到页面【{0}】", fmrArr[4].Trim('"')));
+                                            MessageBox.Show(string.Format("没有找到页面【{0}】", fmlArr[4].Trim('"')));
                                             return false;
                                         }
-                                        ftd.selElementIds = new List<int>() { Convert.ToInt32(fmrArr[5].Trim('"')) };
+                                        ftd.selElementIds = new List<int>() { Convert.ToInt32(fmlArr[5].Trim('"')) };
                                     }
                                 }
                                 noHideCellsCount++;

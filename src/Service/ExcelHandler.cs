@@ -135,7 +135,7 @@ namespace TalneTor.Service
             MessageBox.Show(Convert.ToString(target.Value));
         }
 
-        public void ProvitTable()
+        public void PivotTable()
         {
             if(GlobalHelper.TableInfo == null)
             {
