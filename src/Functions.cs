@@ -86,8 +86,7 @@ namespace TalneTor
             queryParams.OrderType = orderType;
             queryParams.Index = index;
             queryParams.ValueFilter = valueFilter;
-            HttpResult result = null;
-            result = netFunctionService.QueryElementsSync(queryParams);
+            HttpResult result = netFunctionService.QueryElementsSync(queryParams);
             // Only the first returned element is used. Which element comes first depends on the
             // index, order and filter sent to the server.
             List<Element> allData = HttpJsonTool.GetListFromHttpResult<Element>(result, "items");

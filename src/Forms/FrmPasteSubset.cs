@@ -150,7 +150,6 @@ namespace TalneTor.Forms
                 // choice.
                 properties1.Insert(0, new DimensionProperty() { Id = -1, Name = "" });
                 properties2.Insert(0, new DimensionProperty() { Id = -1, Name = "" });
-                TX.Framework.WindowUI.Controls.TXComboBox[] propertyComboxes = new TX.Framework.WindowUI.Controls.TXComboBox[] { this.cbxProperties1, this.cbxProperties2 };
                 cbxProperties1.DataSource = properties1;
                 cbxProperties2.DataSource = properties2;
                 cbxProperties1.ValueMember = cbxProperties2.ValueMember = "Id";

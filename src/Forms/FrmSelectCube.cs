@@ -75,7 +75,6 @@ namespace TalneTor.Forms
 
             tvwGroups.Nodes.Clear();
 
-            Microsoft.Office.Interop.Excel.Worksheet sheet = (Microsoft.Office.Interop.Excel.Worksheet)exApp.ActiveSheet;
             HttpResult result;
             try
             {
@@ -86,11 +85,9 @@ namespace TalneTor.Forms
                 MessageBox.Show(ex.Message);
                 return;
             }
-            var data = result.data;
-
             JObject jObject = JsonConvert.DeserializeObject(result.data.ToString()) as JObject;
             var items = jObject["items"];
-            List<FactTableGroup> groups = JsonConvert.DeserializeObject<List<FactTableGroup>>(items.ToString()); ;
+            List<FactTableGroup> groups = JsonConvert.DeserializeObject<List<FactTableGroup>>(items.ToString());
 
 
             // An empty or null group list leaves the tree empty and the report box unfilled.

@@ -33,7 +33,7 @@ namespace TalneTor.Service
 
             // Scans up to 30 cells along the band for a first non-empty heading cell. When the
             // scan runs out, it shows a message and hides nothing.
-            W.Range rngTitleCell = xlsSheet.Cells[cdnTitleCell.Row, cdnTitleCell.Column] as W.Range;
+            W.Range rngTitleCell = xlsSheet.Cells[cdnTitleCell.Row, cdnTitleCell.Column];
             while (string.IsNullOrEmpty(rngTitleCell.Value))
             {
                 if (intLoopTimes > 30)
@@ -49,7 +49,7 @@ namespace TalneTor.Service
                 {
                     cdnTitleCell.Column++;
                 }
-                rngTitleCell = xlsSheet.Cells[cdnTitleCell.Row, cdnTitleCell.Column] as W.Range;
+                rngTitleCell = xlsSheet.Cells[cdnTitleCell.Row, cdnTitleCell.Column];
                 intLoopTimes++;
             }
 
@@ -84,11 +84,11 @@ namespace TalneTor.Service
                     W.Range cell;
                     if (rowColumnType == ERowColumnType.COLUMN)
                     {
-                        cell = xlsSheet.Cells[cdnTitleCell.Row + offset, cdnTitleCell.Column + i] as W.Range;
+                        cell = xlsSheet.Cells[cdnTitleCell.Row + offset, cdnTitleCell.Column + i];
                     }
                     else
                     {
-                        cell = xlsSheet.Cells[cdnTitleCell.Row + i, cdnTitleCell.Column + offset] as W.Range;
+                        cell = xlsSheet.Cells[cdnTitleCell.Row + i, cdnTitleCell.Column + offset];
                     }
                     // Skips blank cells backwards and counts them in intN, moving i past them,
                     // but not below the start of the band.
@@ -98,11 +98,11 @@ namespace TalneTor.Service
                         i--; // 用于循环的变量，这里往前跳着走
                         if (rowColumnType == ERowColumnType.COLUMN)
                         {
-                            cell = xlsSheet.Cells[cdnTitleCell.Row + offset, cdnTitleCell.Column + i] as W.Range;
+                            cell = xlsSheet.Cells[cdnTitleCell.Row + offset, cdnTitleCell.Column + i];
                         }
                         else
                         {
-                            cell = xlsSheet.Cells[cdnTitleCell.Row + i, cdnTitleCell.Column + offset] as W.Range;
+                            cell = xlsSheet.Cells[cdnTitleCell.Row + i, cdnTitleCell.Column + offset];
                         }
                     }
                     if (i < 0)
@@ -127,14 +127,14 @@ namespace TalneTor.Service
                             W.Range range2; // 隐藏线上方的范围
                             if (rowColumnType == ERowColumnType.COLUMN)
                             {
-                                range2 = (W.Range)xlsSheet.Range[xlsSheet.Cells[1, range1.Column], xlsSheet.Cells[1, (range1.Column + intConsecutiveCount)]].Columns;
+                                range2 = xlsSheet.Range[xlsSheet.Cells[1, range1.Column], xlsSheet.Cells[1, (range1.Column + intConsecutiveCount)]].Columns;
                             }
                             else
                             {
                                 // Hides intConsecutiveCount + 1 whole rows (columns), counted from
                                 // the previous cell onwards. For example, range1 on row 10 with a
                                 // count of 3 hides rows 10 to 13.
-                                range2 = (W.Range)xlsSheet.Range[xlsSheet.Cells[range1.Row, 1], xlsSheet.Cells[range1.Row + intConsecutiveCount, 1]].Rows;
+                                range2 = xlsSheet.Range[xlsSheet.Cells[range1.Row, 1], xlsSheet.Cells[range1.Row + intConsecutiveCount, 1]].Rows;
                             }
                             range2.Hidden = true; // 隐藏线上方的范围
                             intConsecutiveCount = intN; // 隐藏完成后，接下去就很多重新开始计算，因为跳过非连续终点不重新取cell，i做了标记（处于循环中）

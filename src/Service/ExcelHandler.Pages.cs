@@ -74,7 +74,6 @@ namespace TalneTor.Service
 		private async Task jsonToDataSet(TableViewInfo tvi, List<FactTableDimension> selPages
 			, bool hideToTop, bool clearAllFormatAndDatas)
 		{
-			Application xlsApp = ((Application)ExcelDnaUtil.Application);
 			Workbook xlsWorkbook = GlobalHelper.ExcelApp.ActiveWorkbook;
 			Worksheet xlsOutputSheet = xlsWorkbook.ActiveSheet;
 			//清除格式和数据，比如冻结行列会影响填充后的效果、有合并列时

@@ -3,6 +3,7 @@ using Microsoft.Office.Interop.Excel;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using TalneTor.Entity;
+using TalneTor.Helper;
 using TalneTor.Tools;
 using System;
 using System.Collections.Generic;
@@ -36,12 +37,12 @@ namespace TalneTor.Service
         public async Task buildAndPasteTable(TableViewInfo tvi, List<FactTableDimension> selPages, bool clearAllFormatAndDatas)
         {
             #region 初始化表格结构
-            Worksheet ws = (Worksheet)exApp.ActiveSheet;
+            Worksheet ws = exApp.ActiveSheet;
             // The scratch sheet is built off-screen and then copied onto the active sheet. Adding
             // a sheet makes it active, so the original sheet is activated again next.
             Worksheet wsInit = (Worksheet)exApp.ActiveWorkbook.Worksheets.Add(Type.Missing, Type.Missing, Type.Missing, Type.Missing);
             ws.Activate();
-            Range rangeInit = (Range)wsInit.Cells[1, 1];
+            Range rangeInit = wsInit.Cells[1, 1];
             rangeInit.Value = tvi.Name;
             HttpResult httpResult = await netFunctionService.GetTableOrViewDatas(tvi.Id, selPages);
             JObject resultObject = JsonConvert.DeserializeObject<JObject>(httpResult.data.ToString());
@@ -87,7 +88,7 @@ namespace TalneTor.Service
                 {
                     // Row and cell keys are offsets. Key 0 with a start of 1 maps to row or column
                     // 1.
-                    Range range =(Range) wsInit.Cells[srowIndex + rowStart, cellItem.Key + colStart];
+                    Range range = wsInit.Cells[srowIndex + rowStart, cellItem.Key + colStart];
                     if (cellItem.Value.IsTitle)
                     {
                         if (!cellItem.Value.FinalNode)
@@ -135,11 +136,11 @@ namespace TalneTor.Service
                 {
                     if (cellItem.Value.IsTitle)
                     {
-                        Range range = (Range)wsInit.Cells[srowIndex + rowStart, cellItem.Key + colStart];
+                        Range range = wsInit.Cells[srowIndex + rowStart, cellItem.Key + colStart];
                         // Title cells are replaced by PF_Name lookup formulas, type 5, carrying
                         // the dimension and element ids. This overwrites the text written just
                         // above.
-                        range.Formula = string.Format(@"=PF_Name({0},""{1}"",""{2}"",""{3}"",""{4}"",""{5}"",""{6}"")", 5, tvi.Id, tvi.Name.EscapeQuotes(), cellItem.Value.DimensionId, "", cellItem.Value.ElementId, cellItem.Value.text.EscapeQuotes());
+                        range.Formula = string.Format(@"=PF_Name({0},""{1}"",""{2}"",""{3}"",""{4}"",""{5}"",""{6}"")", (int)SheetNodeTypeEnum.DimensionElement, tvi.Id, tvi.Name.EscapeQuotes(), cellItem.Value.DimensionId, "", cellItem.Value.ElementId, cellItem.Value.text.EscapeQuotes());
                     }
                 }
             }
@@ -169,7 +170,7 @@ namespace TalneTor.Service
                 insertRowData.Insert(XlInsertShiftDirection.xlShiftDown, false);
             }
             cellCoordinate.Row+= addLength;
-            Range dataRange =(Range) wsInit.Range[wsInit.Cells[cellCoordinate.Row, cellCoordinate.Column], wsInit.Cells[sheet.Rows.Count-1 + cellCoordinate.Row, colLength + cellCoordinate.Column]];
+            Range dataRange = wsInit.Range[wsInit.Cells[cellCoordinate.Row, cellCoordinate.Column], wsInit.Cells[sheet.Rows.Count-1 + cellCoordinate.Row, colLength + cellCoordinate.Column]];
 
 
             // Calculation must be back on and the scratch sheet recalculated before copying, or
@@ -184,7 +185,7 @@ namespace TalneTor.Service
             Range calcRange = wsInit.Range[wsInit.Cells[1, 1], wsInit.Cells[rowLength+2+columns.Count, colLength+ rows.Count]];
             calcRange.Copy();
             ws.Activate();
-            Range paste = (Range)ws.Cells[1, 1];
+            Range paste = ws.Cells[1, 1];
             paste.Select();
             // A full rebuild pastes formats and formulas. Otherwise only values are pasted, so the
             // sheet keeps the user's existing formatting.
@@ -199,7 +200,7 @@ namespace TalneTor.Service
             }
             // A1 is overwritten with a table-level PF_Name formula carrying the table id and name,
             // which replaces whatever the paste put there.
-            ws.Cells[1, 1].Value=  $"=PF_Name({1},\"{tvi.Id}\",\"{tvi.Name.EscapeQuotes()}\")";
+            ws.Cells[1, 1].Value=  $"=PF_Name(1,\"{tvi.Id}\",\"{tvi.Name.EscapeQuotes()}\")";
             // Alerts are suppressed so deleting the scratch sheet does not show a confirmation
             // prompt. They are always re-enabled afterwards.
             exApp.DisplayAlerts = false;

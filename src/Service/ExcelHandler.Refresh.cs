@@ -92,8 +92,6 @@ namespace TalneTor.Service
 
         public async Task RefreshDatas()
         {
-            FrmLogin frmLogin = new FrmLogin();
-            frmLogin.Dispose();
             // The sheet is scanned only when no table is cached yet. Otherwise the earlier
             // coordinates and page selections are reused.
             if (GlobalHelper.TableInfo == null)

@@ -24,7 +24,7 @@ namespace TalneTor.Service
         public void Zoom(EZoomType zoomType, EZoomLevel zoomLevel)
         {
             // Zooming in shows the child members, and any other zoom type hides them.
-            bool isHidden = zoomType == EZoomType.ZoomIn ? false : true;
+            bool isHidden = zoomType != EZoomType.ZoomIn;
 
             if (GlobalHelper.TableInfo == null)
             {

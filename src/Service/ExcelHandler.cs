@@ -1,6 +1,7 @@
 using TalneTor.Entity;
 using TalneTor.Tools;
 using TalneTor.Forms;
+using TalneTor.Helper;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
@@ -176,7 +177,7 @@ namespace TalneTor.Service
 
                 // Output starts at the top-left cell of the selection, whatever the selection's
                 // size.
-                Range firstRange = (Range)exApp.Selection.Cells[1, 1];
+                Range firstRange = exApp.Selection.Cells[1, 1];
                 int firstRow = firstRange.Row;
                 int firstColumn = firstRange.Column;
                 for (int i = 0; i < elements.Count; i++)
@@ -194,8 +195,7 @@ namespace TalneTor.Service
                         tmpRow = firstRow + i;
                     }
                     firstRange = exApp.Cells[tmpRow, tmpColumn];
-                    // The leading 5 is passed as a fixed first argument of every PF_Name formula.
-                    firstRange.Formula = string.Format("=PF_Name({0},\"{1}\",\"{2}\",\"{3}\",\"{4}\",\"{5}\",\"{6}\")", new object[] { 5, tableViewInfo.Id, tableViewInfo.Name.EscapeQuotes(), elements[i].DimensionId, elements[i].DimensionName.EscapeQuotes(), elements[i].Id, elements[i].ElementValue.EscapeQuotes() });
+                    firstRange.Formula = string.Format("=PF_Name({0},\"{1}\",\"{2}\",\"{3}\",\"{4}\",\"{5}\",\"{6}\")", new object[] { (int)SheetNodeTypeEnum.DimensionElement, tableViewInfo.Id, tableViewInfo.Name.EscapeQuotes(), elements[i].DimensionId, elements[i].DimensionName.EscapeQuotes(), elements[i].Id, elements[i].ElementValue.EscapeQuotes() });
                 }
             }
         }
@@ -207,21 +207,11 @@ namespace TalneTor.Service
             {
                 Worksheet sheet = exApp.ActiveSheet;
                 Range selectionRange = exApp.Selection;
-                int areaCount = selectionRange.Cells.Count;
-                int count = areaCount;
                 List<Element> list = frm.PasteElements;
                 if (list.Count == 0)
                 {
                     MessageBox.Show("没有可以粘贴的元素");
                     return;
-                }
-
-                // tmpCount is the smaller of selected cells and elements, but the fill loop below
-                // still covers every selected cell.
-                int tmpCount = selectionRange.Cells.Count;
-                if (list.Count < tmpCount)
-                {
-                    tmpCount = list.Count;
                 }
 
                 // The order number starts at the first element's Index and increases by one per

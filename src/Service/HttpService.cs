@@ -32,7 +32,7 @@ namespace TalneTor.Service
                 {
                     throw new UserNotLoginException();
                 }         
-                request = url.WithHeader("M-TOKEN", (loginUser as User).MainToken).WithHeader("R-TOKEN", (loginUser as User).RefreshToken);
+                request = url.WithHeader("M-TOKEN", loginUser.MainToken).WithHeader("R-TOKEN", loginUser.RefreshToken);
             }
             else
             {
@@ -77,7 +77,7 @@ namespace TalneTor.Service
                 {
                     throw new UserNotLoginException();
                 }
-                request = url.WithHeader("M-TOKEN", (loginUser as User).MainToken).WithHeader("R-TOKEN", (loginUser as User).RefreshToken);
+                request = url.WithHeader("M-TOKEN", loginUser.MainToken).WithHeader("R-TOKEN", loginUser.RefreshToken);
             }
             else
             {

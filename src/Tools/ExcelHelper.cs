@@ -22,8 +22,8 @@ namespace TalneTor.Tools
                 // zero digit.
                 if (column.Length > 0)
                     index--;
-                column = ((char)(index % 26 + (int)'A')).ToString() + column;
-                index = (int)((index - index % 26) / 26);
+                column = ((char)(index % 26 + 'A')).ToString() + column;
+                index = (index - index % 26) / 26;
             } while (index > 0);
             return column;
         }

@@ -14,10 +14,6 @@ namespace TalneTor.Tools
             {
                 return 0;
             }
-            if (str.Length == 0)
-            {
-                return 0;
-            }
 
             int strLen = str.Length;
             int index = 0;
