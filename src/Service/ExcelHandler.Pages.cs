@@ -64,14 +64,14 @@ namespace TalneTor.Service
 		}
 
 		/// <summary>
-		/// 检查JSON是否能转换成一个有效的DataTable对象-异步方法
+		/// 清除当前工作表，再写入页轴维度的标题
 		/// </summary>
 		/// <param name="tvi">表视图信息</param>
 		/// <param name="selPages">选中的页轴成员列表</param>
 		/// <param name="hideToTop">是否将隐藏的数据移到最前面</param>
 		/// <param name="clearAllFormatAndDatas">是否清除当前表上的所有样式和数据，比如隐藏的行列、标签</param>
 		/// <returns></returns>   
-		private async Task jsonToDataSet(TableViewInfo tvi, List<FactTableDimension> selPages
+		private async Task clearSheetAndFillPages(TableViewInfo tvi, List<FactTableDimension> selPages
 			, bool hideToTop, bool clearAllFormatAndDatas)
 		{
 			Workbook xlsWorkbook = GlobalHelper.ExcelApp.ActiveWorkbook;
