@@ -22,8 +22,8 @@ namespace TalneTor.Forms
             this.btnToLeft = new TX.Framework.WindowUI.Controls.TXButton();
             this.tvwSelectedElements = new System.Windows.Forms.TreeView();
             this.btnPaste = new CCWin.SkinControl.SkinButton();
-            this.rdoVerticalPaste = new TX.Framework.WindowUI.Controls.TXRadioButton();
             this.rdoHorizontalPaste = new TX.Framework.WindowUI.Controls.TXRadioButton();
+            this.rdoVerticalPaste = new TX.Framework.WindowUI.Controls.TXRadioButton();
             this.SuspendLayout();
             // 
             // label15
@@ -107,41 +107,41 @@ namespace TalneTor.Forms
             this.btnPaste.UseVisualStyleBackColor = false;
             this.btnPaste.Click += new System.EventHandler(this.btnPaste_Click);
             // 
-            // rdoVerticalPaste
-            // 
-            this.rdoVerticalPaste.AutoSize = true;
-            this.rdoVerticalPaste.Checked = true;
-            this.rdoVerticalPaste.Location = new System.Drawing.Point(38, 488);
-            this.rdoVerticalPaste.MaxRadius = 8;
-            this.rdoVerticalPaste.MinimumSize = new System.Drawing.Size(22, 22);
-            this.rdoVerticalPaste.MinRadius = 4;
-            this.rdoVerticalPaste.Name = "rdoVerticalPaste";
-            this.rdoVerticalPaste.Size = new System.Drawing.Size(81, 22);
-            this.rdoVerticalPaste.TabIndex = 29;
-            this.rdoVerticalPaste.TabStop = true;
-            this.rdoVerticalPaste.Text = "水平粘贴";
-            this.rdoVerticalPaste.UseVisualStyleBackColor = true;
-            // 
             // rdoHorizontalPaste
             // 
             this.rdoHorizontalPaste.AutoSize = true;
-            this.rdoHorizontalPaste.Location = new System.Drawing.Point(125, 488);
+            this.rdoHorizontalPaste.Checked = true;
+            this.rdoHorizontalPaste.Location = new System.Drawing.Point(38, 488);
             this.rdoHorizontalPaste.MaxRadius = 8;
             this.rdoHorizontalPaste.MinimumSize = new System.Drawing.Size(22, 22);
             this.rdoHorizontalPaste.MinRadius = 4;
             this.rdoHorizontalPaste.Name = "rdoHorizontalPaste";
             this.rdoHorizontalPaste.Size = new System.Drawing.Size(81, 22);
-            this.rdoHorizontalPaste.TabIndex = 30;
-            this.rdoHorizontalPaste.Text = "垂直粘贴";
+            this.rdoHorizontalPaste.TabIndex = 29;
+            this.rdoHorizontalPaste.TabStop = true;
+            this.rdoHorizontalPaste.Text = "水平粘贴";
             this.rdoHorizontalPaste.UseVisualStyleBackColor = true;
+            // 
+            // rdoVerticalPaste
+            // 
+            this.rdoVerticalPaste.AutoSize = true;
+            this.rdoVerticalPaste.Location = new System.Drawing.Point(125, 488);
+            this.rdoVerticalPaste.MaxRadius = 8;
+            this.rdoVerticalPaste.MinimumSize = new System.Drawing.Size(22, 22);
+            this.rdoVerticalPaste.MinRadius = 4;
+            this.rdoVerticalPaste.Name = "rdoVerticalPaste";
+            this.rdoVerticalPaste.Size = new System.Drawing.Size(81, 22);
+            this.rdoVerticalPaste.TabIndex = 30;
+            this.rdoVerticalPaste.Text = "垂直粘贴";
+            this.rdoVerticalPaste.UseVisualStyleBackColor = true;
             // 
             // FrmPasteElements
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(877, 540);
-            this.Controls.Add(this.rdoVerticalPaste);
             this.Controls.Add(this.rdoHorizontalPaste);
+            this.Controls.Add(this.rdoVerticalPaste);
             this.Controls.Add(this.btnPaste);
             this.Controls.Add(this.tvwSelectedElements);
             this.Controls.Add(this.btnToLeft);
@@ -163,7 +163,7 @@ namespace TalneTor.Forms
         private TX.Framework.WindowUI.Controls.TXButton btnToLeft;
         private System.Windows.Forms.TreeView tvwSelectedElements;
         private CCWin.SkinControl.SkinButton btnPaste;
-        private TX.Framework.WindowUI.Controls.TXRadioButton rdoVerticalPaste;
         private TX.Framework.WindowUI.Controls.TXRadioButton rdoHorizontalPaste;
+        private TX.Framework.WindowUI.Controls.TXRadioButton rdoVerticalPaste;
     }
 }

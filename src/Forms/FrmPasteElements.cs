@@ -287,7 +287,7 @@ namespace TalneTor.Forms
             {
                 this.SelectedElements.Add(this.tvwSelectedElements.Nodes[i].Tag as Element);
             }
-            if (this.rdoHorizontalPaste.Checked)
+            if (this.rdoVerticalPaste.Checked)
             {
                 this.RowColumnType = ERowColumnType.ROW;
             }
